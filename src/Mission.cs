@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Mission : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Toggles only the Renderer; the object itself stays active.
+	/// </summary>
+	public void RenderStop(){
+		GetComponent<Renderer> ().enabled = false;
+	}
+
+	public void RenderStart(){
+		GetComponent<Renderer> ().enabled = true;
+	}
+}
