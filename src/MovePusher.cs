@@ -249,6 +249,7 @@ public class MovePusher : MonoBehaviour {
 		moveVector = new Vector3(0.0f,0.0f,0.0f);
 		// This stays 1 while a full push runs, and step 6 resets it.
 		GameMainControlScript.MissionNormaData [6] = 1;
+		FullPushWinCoin = true;
 	}
 
 	//フルプッシュモードタスク実行中か

@@ -859,6 +859,11 @@ public class ReelSpinMain : MonoBehaviour
 		}
 
 		BallMeshScript.SetTexture(UVCg);
+		//ミッション
+		GameMainControlScript.MissionNormaData[0]++;
+		GameMainControlScript.MissionNormaData[8]++;
+		GameMainControlScript.CheckMissionClear();
+		BallOnlyOne = false;
 	}
 
 	private void CheckUpdateBallIng(){
