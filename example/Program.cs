@@ -142,7 +142,7 @@ public class Program {
 	}
 
 	// The cell of the object's texture sheet, counted in cells of that size.
-	static int Cell(string name, float width, bool row = false){
+	public static int Cell(string name, float width, bool row = false){
 		Vector2 offset = SceneObject(name).GetComponent<Renderer>().material.GetTextureOffset("_MainTex");
 		return (int)Math.Round((row ? offset.y : offset.x) / width);
 	}
@@ -151,7 +151,8 @@ public class Program {
 		return SceneObject(name).GetComponent<Renderer>().enabled ? "1" : "0";
 	}
 
-	static int Spawned(string name){
+	// How many clones of the prefab the game has made.
+	public static int Spawned(string name){
 		int count = 0;
 		foreach (GameObject obj in PlayerLoop.Objects){
 			if (obj.name == name + "(Clone)"){

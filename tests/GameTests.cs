@@ -40,39 +40,10 @@ public class GameTests {
 		return GameObject.Find(name).GetComponent<Renderer>().enabled;
 	}
 
-	static Vector2 Offset(string name){
-		return GameObject.Find(name).GetComponent<Renderer>().material.GetTextureOffset("_MainTex");
-	}
-
-	// The cell of a lamp's or the ball mesh's texture sheet.
-	static int Cell(string name){
-		return (int)Math.Round(Offset(name).x / 0.2f);
-	}
-
 	static void Frames(int count){
 		for (int i = 0; i < count; i++){
 			PlayerLoop.RunFrame();
 		}
-	}
-
-	static int Spawned(string name){
-		int count = 0;
-		foreach (GameObject obj in PlayerLoop.Objects){
-			if (obj.name == name + "(Clone)"){
-				count++;
-			}
-		}
-		return count;
-	}
-
-	static bool Signs(bool shown){
-		foreach (string name in new[]{ "CoinPusherBase_005_arch_0", "CoinPusherBase_005_arch_1", "CoinPusherBase_005_arch_2",
-			"CoinPusherBase_Title_Start_5_06", "CoinPusherBase_Title_Mission_5_05", "CoinPusherBase_MissionCoin006_001" }){
-			if (Shown(name) != shown){
-				return false;
-			}
-		}
-		return true;
 	}
 
 	static int Plays(string name){
@@ -92,9 +63,7 @@ public class GameTests {
 	public void Job01_TitleScreenOnLaunch(){
 		Assert.Equal(300, reels.CoinHave);
 		Assert.Contains("digits 0000300", Program.Status());
-		Assert.Equal(new Vector2(0.0f, 0.25f), Offset("CoinPusherBase_005_arch_1"));
-		Assert.True(Signs(true));
-		Assert.False(Shown("CoinPusherBase_MissionCoin001"));
+		Assert.Contains("shown: arcs 1 (0,1) 1 (0,1) 1 (0,1)  start 1  mission 1  medals 00000  masks 11111", Program.Status());
 		Frames(60);
 		Assert.Equal(" 2 RedBall", GUI.lastText);
 		Frames(60);
@@ -110,7 +79,7 @@ public class GameTests {
 		reels.CoinHave = 123;
 		Play();
 		Assert.Equal(1, main.GameMode);
-		Assert.True(Signs(false));
+		Assert.Contains("shown: arcs 0 (0,1) 0 (0,1) 0 (0,1)  start 0  mission 0  medals 00000  masks 00000", Program.Status());
 		Assert.Null(GameObject.Find("Bingo"));
 		Assert.Null(GameObject.Find("Button"));
 		Assert.Equal(1, Plays("GameMainControlMove"));
@@ -124,7 +93,7 @@ public class GameTests {
 		Program.Command("click CoinPusherBase_Menu");
 		Frames(1);
 		Assert.Equal(0, main.GameMode);
-		Assert.True(Signs(true));
+		Assert.Contains("shown: arcs 1 (0,1) 1 (0,1) 1 (0,1)  start 1  mission 1  medals 00000  masks 11111", Program.Status());
 		Assert.NotNull(GameObject.Find("Bingo"));
 		Assert.Equal(2, Plays("GameMainControlMove"));
 		Assert.Equal(456, PlayerPrefs.GetInt("CoinHave", 0));
@@ -209,15 +178,15 @@ public class GameTests {
 			Assert.Equal(5, reel.TargetSymbolPos);
 			Assert.InRange(reel.transform.eulerAngles.z, 269.5f, 270.5f);
 		}
-		Assert.Equal(1, Spawned("Coin5"));
+		Assert.Equal(1, Program.Spawned("Coin5"));
 		Frames(5);
-		Assert.Equal(1, Spawned("Coin5"));
+		Assert.Equal(1, Program.Spawned("Coin5"));
 		Frames(1);
-		Assert.Equal(2, Spawned("Coin5"));
+		Assert.Equal(2, Program.Spawned("Coin5"));
 		Frames(6);
-		Assert.Equal(3, Spawned("Coin5"));
+		Assert.Equal(3, Program.Spawned("Coin5"));
 		Frames(30);
-		Assert.Equal(3, Spawned("Coin5"));
+		Assert.Equal(3, Program.Spawned("Coin5"));
 	}
 
 	[Fact]
@@ -240,18 +209,20 @@ public class GameTests {
 	[Fact]
 	public void Job10_FullPush(){
 		Play();
+		reels.pRand = new MersenneTwister(new ulong[]{ 1 });
 		Program.Command("send CoinPusherBase_005_PusherBox SetFullPushFlg");
 		Frames(7 * 30);
 		Assert.Equal(1, pusher.TaskMode);
 		Frames(28 * 30);
-		Assert.Equal(100, Spawned("Coin") + Spawned("Coin5"));
-		Assert.InRange(Spawned("Coin5"), 15, 50);
+		Assert.Equal(100, Program.Spawned("Coin") + Program.Spawned("Coin5"));
+		Assert.InRange(Program.Spawned("Coin5"), 15, 50);
 		Assert.Equal(0, pusher.TaskMode);
 		Assert.Equal(1, main.MissionNormaData[3]);
 	}
 
 	[Fact]
 	public void Job11_CoinTower(){
+		pusher.pRand = new MersenneTwister(new ulong[]{ 1 });
 		main.MissionNumber = 1;
 		for (int i = 0; i < 3; i++){
 			Program.Command("send ReelSpinMainMove AddGetBall");
@@ -263,12 +234,12 @@ public class GameTests {
 			Frames(1);
 			board = Math.Min(board, GameObject.Find("CoinPusherBase_005_DownBox").transform.position.z);
 			if (pusher.TaskMode == 2){
-				Assert.Equal(4, Cell("BallMesh"));
+				Assert.Equal(4, Program.Cell("BallMesh", 0.2f));
 			}
 		}
 		Assert.True(board < -3.164874f);
 		Assert.True(GameObject.Find("CoinPusherBase_005_DownBox").transform.position.z > 1.571794f);
-		Assert.True(Spawned("Coin20Tower") >= 9);
+		Assert.Equal(10, Program.Spawned("Coin20Tower"));
 		Assert.Equal(0, pusher.TaskMode);
 		Assert.Equal(1, main.MissionNormaData[4]);
 	}
@@ -301,19 +272,19 @@ public class GameTests {
 		reels.DropAddBall();
 		Program.Command("send ReelSpinMainMove AddGetBall");
 		Assert.Equal(1, reels.BallIng);
-		Assert.Equal(1, Cell("BallMesh"));
+		Assert.Equal(1, Program.Cell("BallMesh", 0.2f));
 		Assert.Equal(1, main.MissionNormaData[0]);
 		Assert.Equal(1, main.MissionNormaData[8]);
 		reels.DropAddBall_Lot(1);
-		Assert.Equal(2, Spawned("AddBall"));
+		Assert.Equal(2, Program.Spawned("AddBall"));
 		Program.Command("send ReelSpinMainMove ChangeBallIng");
-		Assert.Equal(2, Cell("BallMesh"));
+		Assert.Equal(2, Program.Cell("BallMesh", 0.2f));
 		Program.Command("send ReelSpinMainMove ChangeBallIng");
 		Assert.Equal(0, reels.BallIng);
-		Assert.Equal(0, Cell("BallMesh"));
+		Assert.Equal(0, Program.Cell("BallMesh", 0.2f));
 		reels.BallIng = 2;
 		Program.Command("send ReelSpinMainMove RefreshBallIng");
-		Assert.Equal(2, Cell("BallMesh"));
+		Assert.Equal(2, Program.Cell("BallMesh", 0.2f));
 	}
 
 	[Fact]
@@ -368,7 +339,7 @@ public class GameTests {
 	[Fact]
 	public void Job19_DirectSpawns(){
 		Program.Command("send CoinPusherBase_005_PusherBox SetTest");
-		Assert.Equal(27, Spawned("Coin20Tower"));
+		Assert.Equal(27, Program.Spawned("Coin20Tower"));
 		pusher.SetCoinTowerBase_Direct(1.0f, 2.0f, 3.0f);
 		GameObject tower = PlayerLoop.Objects[PlayerLoop.Objects.Count - 1];
 		Assert.Equal(new Vector3(1.0f, 2.0f, 3.0f), tower.transform.position);
@@ -406,7 +377,8 @@ public class GameTests {
 			reels.MaxBar = tier[2];
 			main.TitleInit();
 			for (int arc = 0; arc < 3; arc++){
-				Assert.Equal(new Vector2(tier[3 + arc * 2] * 0.25f, tier[4 + arc * 2] * 0.25f), Offset("CoinPusherBase_005_arch_" + arc));
+				Assert.Equal(tier[3 + arc * 2], Program.Cell("CoinPusherBase_005_arch_" + arc, 0.25f));
+				Assert.Equal(tier[4 + arc * 2], Program.Cell("CoinPusherBase_005_arch_" + arc, 0.25f, true));
 			}
 		}
 	}
@@ -507,7 +479,7 @@ public class GameTests {
 		}
 		Assert.Equal(1, reels.MaxBar);
 		Assert.Equal(1, main.MissionNormaData[1]);
-		Assert.Equal(20, Spawned("Coin5"));
+		Assert.Equal(20, Program.Spawned("Coin5"));
 	}
 
 	[Fact]
