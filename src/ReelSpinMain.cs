@@ -288,9 +288,6 @@ public class ReelSpinMain : MonoBehaviour
 						SpinMode = 4;
 						WaitForHitToWin( ReelSpinScript [0].Get_TargetSymbolPos());
 					}else{
-						// The second call lets the check run again after a possible downgrade from
-						// Big.
-						CheckReelHitDeme();
 						SpinMode = 0;
 					}
 				}

@@ -466,7 +466,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ABigPaysOnlyWhenTheReelsLineUp(){
+	public void ABigPaysOnlyWhenTheReelsLineUpAndAnRBPaysOnce(){
 		Play();
 		foreach (int third in new[]{ 4, 0 }){
 			reels.ReelSpinScript[0].TargetSymbolPos = 0;
@@ -480,6 +480,15 @@ public class GameTests {
 		Assert.Equal(1, reels.MaxBar);
 		Assert.Equal(1, main.MissionNormaData[1]);
 		Assert.Equal(20, Program.Spawned("Coin5"));
+
+		reels.ReelSpinScript[0].TargetSymbolPos = 5;
+		reels.ReelSpinScript[1].TargetSymbolPos = 0;
+		reels.ReelSpinScript[2].TargetSymbolPos = 1;
+		reels.SetHitKind = 2;
+		reels.SpinMode = 2;
+		reels.WaitStopEnd = 0;
+		Frames(30);
+		Assert.Equal(21, Program.Spawned("Coin5"));
 	}
 
 	[Fact]
