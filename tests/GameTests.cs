@@ -60,7 +60,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job01_TitleScreenOnLaunch(){
+	public void TitleScreenOnLaunch(){
 		Assert.Equal(300, reels.CoinHave);
 		Assert.Contains("digits 0000300", Program.Status());
 		Assert.Contains("shown: arcs 1 (0,1) 1 (0,1) 1 (0,1)  start 1  mission 1  medals 00000  masks 11111", Program.Status());
@@ -75,7 +75,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job02_StartAGame(){
+	public void StartAGame(){
 		reels.CoinHave = 123;
 		Play();
 		Assert.Equal(1, main.GameMode);
@@ -87,7 +87,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job03_BackToTheTitle(){
+	public void BackToTheTitle(){
 		Play();
 		reels.CoinHave = 456;
 		Program.Command("click CoinPusherBase_Menu");
@@ -100,7 +100,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job04_TitleRefill(){
+	public void TitleRefill(){
 		reels.CoinHave = 299;
 		main.PastTime = DateTime.Now.AddSeconds(-2.5).Ticks;
 		Frames(1);
@@ -114,7 +114,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job05_SaveAndRestore(){
+	public void SaveAndRestore(){
 		reels.CoinHave = 250;
 		reels.BallIng = 3;
 		reels.MaxCoin = 1234;
@@ -141,7 +141,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job06_CoinCounter(){
+	public void CoinCounter(){
 		Program.Command("send ReelSpinMainMove AddCoin_X 50");
 		Frames(49);
 		Assert.Contains("digits 0000349", Program.Status());
@@ -151,7 +151,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job07_SpinLamps(){
+	public void SpinLamps(){
 		Program.Command("send ReelSpinMainMove SetLampOn");
 		Program.Command("send ReelSpinMainMove SetLampOn");
 		Assert.Equal(2, reels.LampColorList.Count);
@@ -159,7 +159,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job08_ReelSpin(){
+	public void ReelsSpinAndStopOnTheirSymbols(){
 		Play();
 		reels.pRand = new MersenneTwister(new ulong[]{ 23 });
 		Program.Command("send ReelSpinMainMove SetLampOn");
@@ -190,7 +190,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job09_PusherCycle(){
+	public void PusherCycle(){
 		Frames(29);
 		Assert.Equal(4.433073f, pusher.transform.position.z);
 		Frames(80);
@@ -207,7 +207,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job10_FullPush(){
+	public void FullPush(){
 		Play();
 		reels.pRand = new MersenneTwister(new ulong[]{ 1 });
 		Program.Command("send CoinPusherBase_005_PusherBox SetFullPushFlg");
@@ -221,7 +221,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job11_CoinTower(){
+	public void CoinTower(){
 		pusher.pRand = new MersenneTwister(new ulong[]{ 1 });
 		main.MissionNumber = 1;
 		for (int i = 0; i < 3; i++){
@@ -245,7 +245,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job12_CoinPayout(){
+	public void CoinPayout(){
 		Program.Command("send ReelSpinMainMove AddCoin1");
 		Program.Command("send ReelSpinMainMove AddCoin5");
 		Program.Command("send ReelSpinMainMove AddCoin20");
@@ -262,13 +262,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job13_SpendACoin(){
+	public void SpendACoin(){
 		Program.Command("send ReelSpinMainMove DecCoinHave");
 		Assert.Equal(299, reels.CoinHave);
 	}
 
 	[Fact]
-	public void Job14_Balls(){
+	public void Balls(){
 		reels.DropAddBall();
 		Program.Command("send ReelSpinMainMove AddGetBall");
 		Assert.Equal(1, reels.BallIng);
@@ -288,7 +288,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job15_Missions(){
+	public void Missions(){
 		Play();
 		Program.Command("send ReelSpinMainMove AddGetBall");
 		Assert.Equal(0, main.MissionNumber);
@@ -310,7 +310,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job16_RateDialog(){
+	public void RateDialog(){
 		Launch();
 		Launch();
 		Assert.NotNull(GameObject.Find("ModalImg"));
@@ -322,14 +322,14 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job17_Ads(){
+	public void Ads(){
 		Program.Command("send GameMainControlMove ButtonTest");
 		Program.Command("send GameMainControlMove ButtonTest");
 		Assert.Equal(2, output.ToString().Split("Interstitial ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY shown").Length - 1);
 	}
 
 	[Fact]
-	public void Job18_CrossPromotion(){
+	public void CrossPromotion(){
 		Program.Command("send GameMainControlMove ShowCoinPusherCircuBingo");
 		Program.Command("send GameMainControlMove ShowCoinPusherCircuBingoDrums");
 		Assert.Contains("OpenURL market://details?id=jp.ne.evvador.CoinPusherCircusBingo", output.ToString());
@@ -337,7 +337,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job19_DirectSpawns(){
+	public void DirectSpawns(){
 		Program.Command("send CoinPusherBase_005_PusherBox SetTest");
 		Assert.Equal(27, Program.Spawned("Coin20Tower"));
 		pusher.SetCoinTowerBase_Direct(1.0f, 2.0f, 3.0f);
@@ -351,7 +351,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job20_PlayGamesClient(){
+	public void PlayGamesClient(){
 		Application.isEditor = true;
 		Assert.IsType<DummyClient>(PlayGamesClientFactory.GetPlatformPlayGamesClient(new PlayGamesClientConfiguration()));
 		Application.isEditor = false;
