@@ -497,19 +497,18 @@ public class ReelSpinMain : MonoBehaviour
 			// When the first two match on a miss, the third reel avoids that symbol and gets 100
 			// extra frames of slowdown to stage a near miss.
 			if (FirstStopHitDeme == SeccondStopHitDeme){
-				List<int> List = new List<int>();
-				int done = FirstStopHitDeme;
+				List<int> OtherHazureDeme = new List<int>();
 				for ( int i=0 ;i < HazureDeme.Length ; i++){
-					if (done != HazureDeme[i]){
-						List.Add (HazureDeme [i]);
+					if (FirstStopHitDeme != HazureDeme[i]){
+						OtherHazureDeme.Add (HazureDeme [i]);
 					}
 				}
 
-				int random_r = List[pRand.genrand_N(List.Count)];
+				int random_r = OtherHazureDeme[pRand.genrand_N(OtherHazureDeme.Count)];
 
 				ReelSpinScript [ThirdStop].StartRotateReel (random_r, 0, 5, 100);
 			}else{
-				int random = HazureDeme[pRand.genrand_N(5)];
+				int random = HazureDeme[pRand.genrand_N(HazureDeme.Length)];
 
 				ReelSpinScript [ThirdStop].StartRotateReel (random, 0,5, 0);
 			}
@@ -526,7 +525,7 @@ public class ReelSpinMain : MonoBehaviour
 				ReelSpinScript [ThirdStop].StartRotateReel (ThirdStopHitDeme, 0,5, 0);
 
 			}else{
-				int random = HazureDeme[pRand.genrand_N(5)];
+				int random = HazureDeme[pRand.genrand_N(HazureDeme.Length)];
 				ReelSpinScript [ThirdStop].StartRotateReel (random, 0,5, 0);
 			}
 		}
@@ -708,7 +707,7 @@ public class ReelSpinMain : MonoBehaviour
 		pos.y = 5;
 		pos.z = 2.5f;
 		ADDBALLBase.transform.position = pos; 
-		GameObject obj = (GameObject)Instantiate(ADDBALLBase, ADDBALLBase.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
+		Instantiate(ADDBALLBase, ADDBALLBase.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
 		BallOnlyOne = true;
 	}
 
@@ -719,7 +718,7 @@ public class ReelSpinMain : MonoBehaviour
 		pos.z = 0.5f;
 
 		Coin5Base.transform.position = pos;
-		GameObject obj = (GameObject)Instantiate(Coin5Base, Coin5Base.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
+		Instantiate(Coin5Base, Coin5Base.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
 		//hit音の演出
 		CoinSEOut();
 	}
@@ -731,7 +730,7 @@ public class ReelSpinMain : MonoBehaviour
 		pos.z = 1.6f;
 
 		Coin5Base.transform.position = pos;
-		GameObject obj = (GameObject)Instantiate(Coin5Base, Coin5Base.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
+		Instantiate(Coin5Base, Coin5Base.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
 		//hit音の演出
 		CoinSEOut();
 	}
@@ -743,7 +742,7 @@ public class ReelSpinMain : MonoBehaviour
 		pos.z = 1.6f;
 
 		CoinBase.transform.position = pos;
-		GameObject obj = (GameObject)Instantiate(CoinBase, CoinBase.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
+		Instantiate(CoinBase, CoinBase.transform.position, Quaternion.Euler(90+(UnityEngine.Random.value * 30.0f - 15.0f),  UnityEngine.Random.value * 180.0f, 90));
 		//hit音の演出
 		CoinSEOut();
 	}
