@@ -237,9 +237,9 @@ public class GameMainControl : MonoBehaviour {
 			
 			// Coordinates are laid out for a 363x545 screen and scaled to the current one. pUnder
 			// is added without scaling.
-			Rect rect2 = new Rect(84*ScreenWid/BaseScreenWid, 405*ScreenHgt/BaseScreenHgt + pUnder, 205*ScreenWid/BaseScreenWid, 20*ScreenHgt/BaseScreenHgt + pUnder);
-			string aa = MissionDataTbl[MissionNumber].GetMissionName() + NormaDataStr;
-			GUI.TextField(rect2, aa.Substring(0,OnGuiLength), style);
+			Rect TextRect = new Rect(84*ScreenWid/BaseScreenWid, 405*ScreenHgt/BaseScreenHgt + pUnder, 205*ScreenWid/BaseScreenWid, 20*ScreenHgt/BaseScreenHgt + pUnder);
+			string MissionText = MissionDataTbl[MissionNumber].GetMissionName() + NormaDataStr;
+			GUI.TextField(TextRect, MissionText.Substring(0,OnGuiLength), style);
 			
 			// The font scales with width from 14 at 363 pixels; for example, a width of 726 gives
 			// 28. It is set after drawing, so it takes effect on the next call.
@@ -249,7 +249,7 @@ public class GameMainControl : MonoBehaviour {
 			// The text appears one character per 6 OnGUI calls. OnGUI can run more than once a
 			// frame, so the speed follows event count, not time. Any code that changes the text
 			// must reset OnGuiLength to 0, or the Substring call can run past the end.
-			if (OnGuiLength < aa.Length) {
+			if (OnGuiLength < MissionText.Length) {
 				OnGuiTiming += 1;
 				if (OnGuiTiming > 5) {
 					OnGuiLength += 1;
@@ -323,18 +323,16 @@ public class GameMainControl : MonoBehaviour {
 		//直前のプレイからの間隔を計算（秒単位）
 		long elapsed = (System.DateTime.Now.Ticks - endTime) / 10000000;
 		if (pReelSpinMain.CoinHave < 300) {	
-			long elasInt = elapsed / 30;
+			long earned = elapsed / 30;
 			
-			if (elasInt > 300) {
-				elasInt = 300;
+			if (earned > 300) {
+				earned = 300;
 			}
 			
-			int elasInt2 = (int)(elasInt);
-			
-			pReelSpinMain.CoinHave += elasInt2;
+			pReelSpinMain.CoinHave += (int)earned;
 			
 			// The total is capped at 300. For example, 200 held plus 240 earned gives 300, not
-			// 440. The earlier cap on elasInt also keeps the int cast in range.
+			// 440. The earlier cap on earned also keeps the int cast in range.
 			if (pReelSpinMain.CoinHave > 300) {
 				pReelSpinMain.CoinHave = 300;
 			}
@@ -399,9 +397,9 @@ public class GameMainControl : MonoBehaviour {
 		
 		//Listは記録できないので、配列にして記録
 		int index = 0;
-		foreach (int aa in pReelSpinMain.LampColorList)
+		foreach (int LampColor in pReelSpinMain.LampColorList)
 		{
-			PlayerPrefs.SetInt("Lamp"+index,aa);
+			PlayerPrefs.SetInt("Lamp"+index,LampColor);
 			index++;
 		}
 		PlayerPrefs.SetInt("pIndex",index);
