@@ -285,7 +285,7 @@ public class GameMainControl : MonoBehaviour {
 		if (GameMode == 0) {
 		// This refill runs only on the title screen. Once more than 2 seconds have passed, it adds
 		// 3 coins, but only while the count is below 300.
-		long elapsed = (System.DateTime.Now.Ticks - PastTime) / 10000000;
+		long elapsed = (System.DateTime.Now.Ticks - PastTime) / TimeSpan.TicksPerSecond;
 		if (elapsed > 2) {
 			if (pReelSpinMain.CoinHave < 300) {
 				pReelSpinMain.CoinHave += 3;
@@ -321,7 +321,7 @@ public class GameMainControl : MonoBehaviour {
 		long endTime = System.Convert.ToInt64(endTimeStr);
 		
 		//直前のプレイからの間隔を計算（秒単位）
-		long elapsed = (System.DateTime.Now.Ticks - endTime) / 10000000;
+		long elapsed = (System.DateTime.Now.Ticks - endTime) / TimeSpan.TicksPerSecond;
 		if (pReelSpinMain.CoinHave < 300) {	
 			long earned = elapsed / 30;
 			
